@@ -1,0 +1,136 @@
+using UnityEngine;
+
+/// <summary>
+/// slotsAvai tracks each slot's state: 0 is empty, 1 is picked and waiting for the item, and 2 is
+/// holding an item.
+/// </summary>
+public class Hotbar : MonoBehaviour
+{
+    public GameObject slot_1;
+    public GameObject slot_2;
+    public GameObject slot_3;
+    public GameObject slot_4;
+    public GameObject slot_5;
+    public GameObject slot_6;
+    public GameObject slot_7;
+
+    public Item grabbedItem;
+    int[] slotsAvai = new int[7];
+
+    Item[] itemInSlots = new Item[7];
+
+    /// <summary>
+    /// A countdown in fixed steps, set to 10 when a slot is clicked. Item also reads it to tell
+    /// when a placement is in progress.
+    /// </summary>
+    public int isClose = 0;
+
+    Vector3 positionSlot;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+
+    }
+
+    void FixedUpdate()
+    {
+        for (int c = 0; c < 7; c++) {
+            // Picking up an item that sits in a slot frees that slot again.
+            if (grabbedItem != null && grabbedItem.wasGrabbed && slotsAvai[c] == 2 && itemInSlots[c] == grabbedItem)
+            {
+                itemInSlots[c] = null;
+                slotsAvai[c] = 0;
+            }
+        }
+        if (isClose > 0)
+        {
+            isClose--;
+            // After the decrement, values 9 and 8 snap the item into place and commit every
+            // waiting slot. Values 5 to 1 then release the grab.
+            if(isClose>7 && isClose<10 && grabbedItem != null)
+            {
+                grabbedItem.gameObject.transform.position = positionSlot;
+                for (int i = 0; i < 7; i++) {
+                    if (slotsAvai[i] == 1) {
+                        itemInSlots[i] = grabbedItem;
+                        slotsAvai[i] = 2;
+                    }
+                }
+            }
+        }
+        if(isClose>0 && isClose < 6)
+        {
+            grabbedItem = null;
+        }
+    }
+
+    /// <summary>
+    /// Only an empty slot accepts a click. This starts the placement countdown.
+    /// </summary>
+    public void slot_1_Clicked()
+    {
+        if(slotsAvai[0] == 0)
+        {
+            positionSlot = slot_1.transform.position;
+            isClose = 10;
+            slotsAvai[0] = 1;
+        }
+    }
+    public void slot_2_Clicked()
+    {
+        if (slotsAvai[1] == 0)
+        {
+            positionSlot = slot_2.transform.position;
+            isClose = 10;
+            slotsAvai[1] = 1;
+        }
+    }
+    public void slot_3_Clicked()
+    {
+        if (slotsAvai[2] == 0)
+        {
+            positionSlot = slot_3.transform.position;
+            isClose = 10;
+            slotsAvai[2] = 1;
+        }
+    }
+    public void slot_4_Clicked()
+    {
+        if (slotsAvai[3] == 0)
+        {
+            positionSlot = slot_4.transform.position;
+            isClose = 10;
+            slotsAvai[3] = 1;
+        }
+    }
+    public void slot_5_Clicked()
+    {
+        if (slotsAvai[4] == 0)
+        {
+            positionSlot = slot_5.transform.position;
+            isClose = 10;
+            slotsAvai[4] = 1;
+        }
+    }
+    public void slot_6_Clicked()
+    {
+        if (slotsAvai[5] == 0)
+        {
+            positionSlot = slot_6.transform.position;
+            isClose = 10;
+            slotsAvai[5] = 1;
+        }
+    }
+    public void slot_7_Clicked()
+    {
+        if (slotsAvai[6] == 0)
+        {
+            positionSlot = slot_7.transform.position;
+            isClose = 10;
+            slotsAvai[6] = 1;
+        }
+    }
+
+
+}

@@ -1,0 +1,30 @@
+using UnityEngine;
+
+/// <summary>
+/// Keypad button passing its KeyId to the KeyCode entry.
+/// </summary>
+public class KeyButton : MonoBehaviour
+{
+    // Start is called once before the first execution of Update after the MonoBehaviour is created
+    public int KeyId;
+    [SerializeField]
+    KeyCode KeyCode;
+    AudioSource audioo;
+    void Start()
+    {
+        audioo = GetComponent<AudioSource>();
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        
+    }
+    public void SendKeyId()
+    {
+        // tempkey must be set before UpdateCode, which reads it.
+        KeyCode.tempkey = KeyId;
+        KeyCode.UpdateCode();
+        audioo.Play();
+    }
+}

@@ -1,0 +1,46 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+
+public class Pausing : MonoBehaviour
+{
+public bool isPaused;
+[SerializeField] GameObject PauseObject;
+public KeyCode PauseKey;
+    // Start is called before the first frame update
+    void Start()
+    {
+        
+    }
+
+    // Update is called once per frame
+    void Update()
+    {if (Input.GetKeyDown(UnityEngine.KeyCode.Escape)){
+        
+        if(isPaused){
+            //if is pause set time scale to 0 and pause object will be activated
+            PauseGame();
+        }else{
+            //if its not pause set time scale to 1 and pause object will be not activated
+            UnpauseGame();
+        }        
+    }
+    
+    }
+    
+    /// <summary>
+    /// A time scale of 0 freezes FixedUpdate and scaled time, which also stops the frame countdowns
+    /// in Hotbar and Item.
+    /// </summary>
+    public void PauseGame(){
+        Time.timeScale = 0;
+        PauseObject.SetActive(true);
+    }
+    public void UnpauseGame(){
+        Time.timeScale = 1;
+        PauseObject.SetActive(false);
+    }
+    public void TitleMenu(){
+        SceneManager.LoadScene("StartMenu");
+    }
+}
