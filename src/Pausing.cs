@@ -17,11 +17,11 @@ public KeyCode PauseKey;
     void Update()
     {if (Input.GetKeyDown(UnityEngine.KeyCode.Escape)){
         
-        if(isPaused){
-            //if is pause set time scale to 0 and pause object will be activated
+        if(!isPaused){
+            //if its not paused set time scale to 0 and pause object will be activated
             PauseGame();
         }else{
-            //if its not pause set time scale to 1 and pause object will be not activated
+            //if is paused set time scale to 1 and pause object will be not activated
             UnpauseGame();
         }        
     }
@@ -34,13 +34,16 @@ public KeyCode PauseKey;
     /// </summary>
     public void PauseGame(){
         Time.timeScale = 0;
+        isPaused = true;
         PauseObject.SetActive(true);
     }
     public void UnpauseGame(){
         Time.timeScale = 1;
+        isPaused = false;
         PauseObject.SetActive(false);
     }
     public void TitleMenu(){
+        Time.timeScale = 1;
         SceneManager.LoadScene("StartMenu");
     }
 }

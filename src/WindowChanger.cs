@@ -60,6 +60,7 @@ public class WindowChanger : MonoBehaviour
     {
         // Set even without the fade; Update ignores it unless UseFadein is on.
         isCOunting = true;
+        WaitTimer = 0;
         if(UseFadein == true) 
         {
         TransSpawner.GetComponent<FlowSpawner>().spawnFadeIn();

@@ -38,7 +38,7 @@ public class Movementtest : MonoBehaviour
             case 0:
                 // Only the current position is checked, so one frame's step can overshoot a bound
                 // slightly.
-                if(Camera.transform.position.x < MaxPos.x)
+                if(Camera.transform.position.x > MinPos.x)
                 {
                     // Distance scales with deltaTime, e.g. speed 2 at 60 fps moves about 0.033
                     // units per frame.
@@ -46,7 +46,7 @@ public class Movementtest : MonoBehaviour
                 }
                 break;
             case 1:
-                if (Camera.transform.position.x > MinPos.x)
+                if (Camera.transform.position.x < MaxPos.x)
                 {
                     Camera.transform.Translate(Vector2.right * MoveSpeed * Time.deltaTime);
                 }
