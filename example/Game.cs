@@ -109,9 +109,10 @@ public partial class Game
     GameObject Target(string name)
     {
         var target = Find(name);
-        if (target == null || !target.activeInHierarchy)
-            Console.WriteLine(target == null ? $"there is no {name}" : $"{name} is hidden");
-        return target != null && target.activeInHierarchy ? target : null;
+        if (target != null && target.activeInHierarchy)
+            return target;
+        Console.WriteLine(target == null ? $"there is no {name}" : $"{name} is hidden");
+        return null;
     }
 
     /// <summary>Presses on name (or on empty space) and releases 0.1 s later, when a UI button fires; then one frame more.</summary>
