@@ -145,7 +145,7 @@ public partial class Game
         var stone = Make("Stone", x: -100, y: 120);
         Add<spalash>(stone, ("waterSplashEffect", Make("Splash", x: -100, y: 120, shown: false)), ("splashSound", Clip("splash", 1)),
             ("objectToDisable", stone));
-        Add<WobbleWobble>(Make("Cloud", x: 0, y: 300), ("Movement", true), ("angularSpeed", 2f));
+        Add<WobbleWobble>(Make("Cloud", x: 0, y: 300), ("Movement", true), ("angularSpeed", 2f), ("circleRad", 20f));
     }
 
     /// <summary>The iPad, on the HUD: power button, keypad, apps and call screens, and the tablet that shows it again.</summary>

@@ -74,6 +74,7 @@ public class DIal : MonoBehaviour
             number2 = 0;
             number3 = 0;
             CurrentInt = 0;
+            THETEXT.text = "";
             clip.Play();
             }
             else

@@ -66,11 +66,12 @@ public class Hotbar : MonoBehaviour
     }
 
     /// <summary>
-    /// Only an empty slot accepts a click. This starts the placement countdown.
+    /// Only an empty slot accepts a click, and only while an item is held. This starts the placement
+    /// countdown.
     /// </summary>
     public void slot_1_Clicked()
     {
-        if(slotsAvai[0] == 0)
+        if(slotsAvai[0] == 0 && grabbedItem != null)
         {
             positionSlot = slot_1.transform.position;
             isClose = 10;
@@ -79,7 +80,7 @@ public class Hotbar : MonoBehaviour
     }
     public void slot_2_Clicked()
     {
-        if (slotsAvai[1] == 0)
+        if (slotsAvai[1] == 0 && grabbedItem != null)
         {
             positionSlot = slot_2.transform.position;
             isClose = 10;
@@ -88,7 +89,7 @@ public class Hotbar : MonoBehaviour
     }
     public void slot_3_Clicked()
     {
-        if (slotsAvai[2] == 0)
+        if (slotsAvai[2] == 0 && grabbedItem != null)
         {
             positionSlot = slot_3.transform.position;
             isClose = 10;
@@ -97,7 +98,7 @@ public class Hotbar : MonoBehaviour
     }
     public void slot_4_Clicked()
     {
-        if (slotsAvai[3] == 0)
+        if (slotsAvai[3] == 0 && grabbedItem != null)
         {
             positionSlot = slot_4.transform.position;
             isClose = 10;
@@ -106,7 +107,7 @@ public class Hotbar : MonoBehaviour
     }
     public void slot_5_Clicked()
     {
-        if (slotsAvai[4] == 0)
+        if (slotsAvai[4] == 0 && grabbedItem != null)
         {
             positionSlot = slot_5.transform.position;
             isClose = 10;
@@ -115,7 +116,7 @@ public class Hotbar : MonoBehaviour
     }
     public void slot_6_Clicked()
     {
-        if (slotsAvai[5] == 0)
+        if (slotsAvai[5] == 0 && grabbedItem != null)
         {
             positionSlot = slot_6.transform.position;
             isClose = 10;
@@ -124,7 +125,7 @@ public class Hotbar : MonoBehaviour
     }
     public void slot_7_Clicked()
     {
-        if (slotsAvai[6] == 0)
+        if (slotsAvai[6] == 0 && grabbedItem != null)
         {
             positionSlot = slot_7.transform.position;
             isClose = 10;

@@ -38,9 +38,10 @@ public class Item : MonoBehaviour
             rememberPosition = fullObjectItem.transform.position;
             rememberPosition.w = 0;
         }
-        // At -5 on the count back up after a release, the item returns home unless the hotbar is
-        // placing it. In that case its new spot is read and kept as home.
-        if(!wasGrabbed && clickAgainTimer == -5)
+        // From -5 on the count back up after a release until the button reappears, the item returns
+        // home unless the hotbar is placing it. In that case its new spot is read and kept as home.
+        // Ranges, not single values, since several fixed steps can pass in one frame.
+        if(!wasGrabbed && clickAgainTimer >= -5 && !itemCanvas.gameObject.activeSelf)
         {
             if(thePlayerHotbar.isClose == 0 && rememberPosition.w == 0)
             {
@@ -50,7 +51,7 @@ public class Item : MonoBehaviour
                 rememberPosition.w = 69;
             }
         }
-        if (thePlayerHotbar.isClose == 0 && clickAgainTimer == -3 && thePlayerHotbar.grabbedItem == this){
+        if (thePlayerHotbar.isClose == 0 && !wasGrabbed && clickAgainTimer >= -3 && thePlayerHotbar.grabbedItem == this){
             thePlayerHotbar.grabbedItem = null;
         }
         // The button reappears once the timer reaches 0. pauseTimer then blocks a new grab for 30

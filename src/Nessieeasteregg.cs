@@ -10,7 +10,7 @@ public class NessieEasterEgg : MonoBehaviour
     [SerializeField]
     float MaxTimer;
     float Timer;
-    float RandomNum;
+    float RandomNum = -1;
     [SerializeField]
     float ShowNumber;
     // Start is called once before the first execution of Update after the MonoBehaviour is created

@@ -16,7 +16,7 @@ public class SlidePuzzle : MonoBehaviour
     /// The starting layout, read row by row. Start moves each piece to match it, so every label
     /// must appear exactly once and "X" must be among them.
     /// </summary>
-    public string[] puzlePieceOrder = { "X", "4", "1", "3", "2", "5", "8", "7", "6" };
+    public string[] puzlePieceOrder = { "X", "4", "1", "3", "2", "5", "6", "7", "8" };
 
     public bool solvedPuzzle = true;
 
@@ -39,7 +39,8 @@ public class SlidePuzzle : MonoBehaviour
     /// Each label maps to one piece: "X" is piece1, "1" is piece2, and so on up to "8", which is
     /// piece9. A piece is moved by 250 units per column to the right and 250 per row downward from
     /// where it sits in the scene. For example, "2" at index 4 (row 1, column 1) moves piece3 by
-    /// +250 in x and -250 in y. This only lands correctly if the pieces start in the solved layout.
+    /// +250 in x and -250 in y. This only lands correctly if all the pieces start at the top-left
+    /// cell.
     /// </summary>
     void Start()
     {
@@ -187,7 +188,8 @@ public class SlidePuzzle : MonoBehaviour
     }
 
     /// <summary>
-    /// If no cell holds the label, currentSlot keeps its value from the previous click.
+    /// If no cell holds the label, currentSlot keeps its value from the previous click; before any
+    /// click it is -1, which moves nothing.
     /// </summary>
     Vector3 checkForEmptySpace(int clickedID)
     {
@@ -203,7 +205,7 @@ public class SlidePuzzle : MonoBehaviour
         // After a legal move, the clicked cell becomes "X", and the target is the blank piece's
         // position, because the clicked piece and the blank swap places. A zero vector means no
         // move.
-        if (isSlideConnected(clickedID, currentSlot))
+        if (currentSlot >= 0 && isSlideConnected(clickedID, currentSlot))
         {
             switchedSlideObject = piece1;
             slideOrder[currentSlot] = "X";

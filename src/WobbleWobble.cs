@@ -10,6 +10,7 @@ public class WobbleWobble : MonoBehaviour
     
     public float playerX;
     float xstart;
+    float ystart;
     [SerializeField]
     float angularSpeed = 1f;
     [SerializeField]
@@ -25,14 +26,14 @@ public class WobbleWobble : MonoBehaviour
     void Start()
     {
         xstart = transform.position.x;
+        ystart = transform.position.y;
     }
     
     // Update is called once per frame
     void Update()
     {
-        // The anchor uses the current y, so the movement offset is added to the position it has
-        // just written.
-        fixedPoint = new Vector2(xstart, transform.position.y);
+        // The anchor is the start position, so the movement swings about it.
+        fixedPoint = new Vector2(xstart, ystart);
         currentAngle += angularSpeed * Time.deltaTime;
         if(Movement == true)
         {
@@ -48,8 +49,8 @@ public class WobbleWobble : MonoBehaviour
         if (scaling == true)
         {
             Vector2 offset2 = new Vector2(0, Mathf.Sin(currentAngle)) * circleRad;  
-            // Scale uses the start x and current y plus the offset, not a scale factor.
-            transform.localScale = fixedPoint + offset2;
+            // Scale pulses about 1 by the same offset.
+            transform.localScale = Vector3.one * (1 + offset2.y);
         }
     }
 }

@@ -62,6 +62,17 @@ public class MenuTests : Play
     }
 
     [Fact]
+    public void TheDefaultLayoutSolvesAfterAClickOnTheBlank()
+    {
+        game = new Game("SlidePuzzle");
+        Set(game.Find("Puzzle").GetComponent<SlidePuzzle>(), "puzlePieceOrder", new SlidePuzzle().puzlePieceOrder);
+        Do("wait 0.1", "click Blank");
+        foreach (var tile in new[] { 3, 2, 4, 1, 5, 4, 2, 3, 1, 2, 4, 5, 2, 1 })
+            Do("click Tile" + tile);
+        Assert.Equal("Main scnee 1", game.Scene);
+    }
+
+    [Fact]
     public void SlidePuzzleMovesNoPieceAcrossRowsAndPSkips()
     {
         Start("SlidePuzzle");

@@ -154,14 +154,22 @@ public class RoomTests : Play
     public void ItemFollowsThePointerGoesHomeOrIntoAFreeSlot()
     {
         var home = At("Shell");
-        Do("click ShellButton", "mouse 30 40");
+        Do("click Slot2", "wait 0.5", "click ShellButton", "mouse 30 40");
         Assert.Equal(new Vector3(30, 40, 0), At("Shell"));
         Do("wait 0.5", "click", "wait 1");
         Assert.Equal(home, At("Shell"));
+        Do("click ShellButton", "mouse 30 40", "wait 0.5");
+        Input.mouseDown = true;
+        for (int frame = 0; frame < 10; frame++)
+            Engine.Step(0.14f);
+        Assert.Equal(home, At("Shell"));
+        Assert.Null(game.Find("Hotbar").GetComponent<Hotbar>().grabbedItem);
         Do("click ShellButton", "wait 0.5", "click Slot1", "wait 1");
         Assert.Equal(At("Slot1"), At("Shell"));
         Do("wait 1");
         Assert.Equal(At("Slot1"), At("Shell"));
+        Do("click CoinButton", "wait 0.5", "click Slot2", "wait 1");
+        Assert.Equal(At("Slot2"), At("Coin"));
     }
 
     [Fact]
@@ -229,7 +237,7 @@ public class RoomTests : Play
     {
         var nessie = game.Find("Nessie").GetComponent<NessieEasterEgg>();
         var sprite = game.Find("Nessie").GetComponent<SpriteRenderer>();
-        Set(nessie, "ShowNumber", -1f);
+        Set(nessie, "ShowNumber", 240f);
         Do("wait 5");
         Assert.True((float)Field(nessie, "Timer") < 1);
         Assert.False(sprite.enabled);
@@ -243,8 +251,12 @@ public class RoomTests : Play
             Do("wait 0.02");
             heights.Add(At("Cloud").y);
         }
-        Assert.True(heights.Max() - heights.Min() > 40);
+        Assert.True(heights.Max() - heights.Min() > 35);
+        Assert.All(heights, height => Assert.InRange(height, 280, 320));
         Assert.InRange(heights[^1], heights[0] - 3, heights[0] + 3);
+        Set(game.Find("Cloud").GetComponent<WobbleWobble>(), "scaling", true);
+        Do("wait 0.5");
+        Assert.Equal(game.Find("Cloud").transform.localScale.y, game.Find("Cloud").transform.localScale.z);
 
         Do("click Stone", "wait 2.7");
         Assert.True(Shown("Splash"));
