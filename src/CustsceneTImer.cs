@@ -9,7 +9,7 @@ public class CustsceneTImer : MonoBehaviour
     // Start is called once before the first execution of Update after the MonoBehaviour is created
     [SerializeField]
     float MaxTimer;
-    float TImer;
+    float timer;
     [SerializeField]
     string SceneTOgOTO;
     void Start()
@@ -20,8 +20,8 @@ public class CustsceneTImer : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        TImer += Time.deltaTime;
-        if(TImer >= MaxTimer)
+        timer += Time.deltaTime;
+        if(timer >= MaxTimer)
         {
             SceneManager.LoadScene(SceneTOgOTO);
         }

@@ -28,8 +28,8 @@ public class WindowChanger : MonoBehaviour
     /// <summary>
     /// The camera jumps 1.5 seconds after the click, giving the fade time to cover the screen.
     /// </summary>
-    float MaxWaitTImer = 1.5f;
-    bool isCOunting;
+    float MaxWaitTimer = 1.5f;
+    bool isCounting;
     [SerializeField]
     bool UseFadein = true;
     void Start()
@@ -45,13 +45,13 @@ public class WindowChanger : MonoBehaviour
     }
     void Update()
     {
-        if(isCOunting == true && UseFadein == true)
+        if(isCounting == true && UseFadein == true)
         {
             WaitTimer += Time.deltaTime;
-            if(WaitTimer >= MaxWaitTImer)
+            if(WaitTimer >= MaxWaitTimer)
             {
                 GoTo();
-                isCOunting = false;
+                isCounting = false;
             }
         }
 
@@ -59,7 +59,7 @@ public class WindowChanger : MonoBehaviour
     void OnMouseDown()
     {
         // Set even without the fade; Update ignores it unless UseFadein is on.
-        isCOunting = true;
+        isCounting = true;
         WaitTimer = 0;
         if(UseFadein == true) 
         {
