@@ -24,14 +24,14 @@ public class ActivateText : MonoBehaviour
     void ActivateTest()
     {
         GameObject targetObject = GameObject.FindWithTag("Text stuff");
-        DialogueTest TEXTSHIT = targetObject.GetComponent<DialogueTest>();
-        if (TEXTSHIT != null && targetObject != null)
+        DialogueTest dialogue = targetObject.GetComponent<DialogueTest>();
+        if (dialogue != null && targetObject != null)
         {
             // Only a higher set reopens the box; equal or lower values are ignored.
-            if (TEXTSHIT.CurrentDialogueSet < TextState)
+            if (dialogue.CurrentDialogueSet < TextState)
             {
-                TEXTSHIT.IsActiveI = true;
-                TEXTSHIT.CurrentDialogueSet = TextState;
+                dialogue.IsActiveI = true;
+                dialogue.CurrentDialogueSet = TextState;
             }
         }
     }

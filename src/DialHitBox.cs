@@ -6,14 +6,14 @@ using UnityEngine;
 public class DialHitBox : MonoBehaviour
 {
     // Start is called once before the first execution of Update after the MonoBehaviour is created
-    SpriteRenderer Rendy;
+    SpriteRenderer spriteRenderer;
     public int numberID;
-    DIal FUck_you_unity;
+    DIal dial;
     void Start()
     {
         
-        Rendy = GetComponent<SpriteRenderer>();
-        Rendy.enabled = false;
+        spriteRenderer = GetComponent<SpriteRenderer>();
+        spriteRenderer.enabled = false;
     }
 
     // Update is called once per frame

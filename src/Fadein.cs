@@ -7,7 +7,7 @@ public class Fadein : MonoBehaviour
 {
     // Start is called once before the first execution of Update after the MonoBehaviour is created
 
-    SpriteRenderer Sprity;
+    SpriteRenderer spriteRenderer;
     Vector4 Colors;
     float timer;
     [SerializeField]
@@ -16,7 +16,7 @@ public class Fadein : MonoBehaviour
     int State;
     void Start()
     {
-        Sprity = GetComponent<SpriteRenderer>();
+        spriteRenderer = GetComponent<SpriteRenderer>();
         
         
     }

@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// slotsAvai tracks each slot's state: 0 is empty, 1 is picked and waiting for the item, and 2 is
+/// slotStates tracks each slot's state: 0 is empty, 1 is picked and waiting for the item, and 2 is
 /// holding an item.
 /// </summary>
 public class Hotbar : MonoBehaviour
@@ -15,7 +15,7 @@ public class Hotbar : MonoBehaviour
     public GameObject slot_7;
 
     public Item grabbedItem;
-    int[] slotsAvai = new int[7];
+    int[] slotStates = new int[7];
 
     Item[] itemInSlots = new Item[7];
 
@@ -37,10 +37,10 @@ public class Hotbar : MonoBehaviour
     {
         for (int c = 0; c < 7; c++) {
             // Picking up an item that sits in a slot frees that slot again.
-            if (grabbedItem != null && grabbedItem.wasGrabbed && slotsAvai[c] == 2 && itemInSlots[c] == grabbedItem)
+            if (grabbedItem != null && grabbedItem.wasGrabbed && slotStates[c] == 2 && itemInSlots[c] == grabbedItem)
             {
                 itemInSlots[c] = null;
-                slotsAvai[c] = 0;
+                slotStates[c] = 0;
             }
         }
         if (isClose > 0)
@@ -52,9 +52,9 @@ public class Hotbar : MonoBehaviour
             {
                 grabbedItem.gameObject.transform.position = positionSlot;
                 for (int i = 0; i < 7; i++) {
-                    if (slotsAvai[i] == 1) {
+                    if (slotStates[i] == 1) {
                         itemInSlots[i] = grabbedItem;
-                        slotsAvai[i] = 2;
+                        slotStates[i] = 2;
                     }
                 }
             }
@@ -71,65 +71,65 @@ public class Hotbar : MonoBehaviour
     /// </summary>
     public void slot_1_Clicked()
     {
-        if(slotsAvai[0] == 0 && grabbedItem != null)
+        if(slotStates[0] == 0 && grabbedItem != null)
         {
             positionSlot = slot_1.transform.position;
             isClose = 10;
-            slotsAvai[0] = 1;
+            slotStates[0] = 1;
         }
     }
     public void slot_2_Clicked()
     {
-        if (slotsAvai[1] == 0 && grabbedItem != null)
+        if (slotStates[1] == 0 && grabbedItem != null)
         {
             positionSlot = slot_2.transform.position;
             isClose = 10;
-            slotsAvai[1] = 1;
+            slotStates[1] = 1;
         }
     }
     public void slot_3_Clicked()
     {
-        if (slotsAvai[2] == 0 && grabbedItem != null)
+        if (slotStates[2] == 0 && grabbedItem != null)
         {
             positionSlot = slot_3.transform.position;
             isClose = 10;
-            slotsAvai[2] = 1;
+            slotStates[2] = 1;
         }
     }
     public void slot_4_Clicked()
     {
-        if (slotsAvai[3] == 0 && grabbedItem != null)
+        if (slotStates[3] == 0 && grabbedItem != null)
         {
             positionSlot = slot_4.transform.position;
             isClose = 10;
-            slotsAvai[3] = 1;
+            slotStates[3] = 1;
         }
     }
     public void slot_5_Clicked()
     {
-        if (slotsAvai[4] == 0 && grabbedItem != null)
+        if (slotStates[4] == 0 && grabbedItem != null)
         {
             positionSlot = slot_5.transform.position;
             isClose = 10;
-            slotsAvai[4] = 1;
+            slotStates[4] = 1;
         }
     }
     public void slot_6_Clicked()
     {
-        if (slotsAvai[5] == 0 && grabbedItem != null)
+        if (slotStates[5] == 0 && grabbedItem != null)
         {
             positionSlot = slot_6.transform.position;
             isClose = 10;
-            slotsAvai[5] = 1;
+            slotStates[5] = 1;
         }
     }
     public void slot_7_Clicked()
     {
-        if (slotsAvai[6] == 0 && grabbedItem != null)
+        if (slotStates[6] == 0 && grabbedItem != null)
         {
             positionSlot = slot_7.transform.position;
             isClose = 10;
-            slotsAvai[6] = 1;
+            slotStates[6] = 1;
         }
     }
 

@@ -9,10 +9,10 @@ public class KeyButton : MonoBehaviour
     public int KeyId;
     [SerializeField]
     KeyCode KeyCode;
-    AudioSource audioo;
+    AudioSource audioSource;
     void Start()
     {
-        audioo = GetComponent<AudioSource>();
+        audioSource = GetComponent<AudioSource>();
     }
 
     // Update is called once per frame
@@ -25,6 +25,6 @@ public class KeyButton : MonoBehaviour
         // tempkey must be set before UpdateCode, which reads it.
         KeyCode.tempkey = KeyId;
         KeyCode.UpdateCode();
-        audioo.Play();
+        audioSource.Play();
     }
 }

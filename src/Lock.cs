@@ -5,13 +5,13 @@ using UnityEngine;
 /// </summary>
 public class Lock : MonoBehaviour
 {
-    enableDIsablescripts scripto;
+    enableDIsablescripts toggleScript;
     // Start is called once before the first execution of Update after the MonoBehaviour is created
     void Start()
     {
-        scripto = GetComponent<enableDIsablescripts>();
+        toggleScript = GetComponent<enableDIsablescripts>();
         // Disabled on start so hover or click cannot toggle the target before unlocking.
-        scripto.enabled = false;
+        toggleScript.enabled = false;
     }
 
     // Update is called once per frame
@@ -22,6 +22,6 @@ public class Lock : MonoBehaviour
 
     public void OnkeyUnlock()
     {
-        scripto.enabled = true;
+        toggleScript.enabled = true;
     }
 }

@@ -10,13 +10,13 @@ public class LockKey : MonoBehaviour
     [SerializeField]
     [Tooltip("What is clicked to open/unlock something")]
     GameObject lockKeyPrefab;
-    Lock scripto;
-    AudioSource audioo;
+    Lock lockScript;
+    AudioSource audioSource;
     bool isdying;
     void Start()
     {
-        scripto = lockKeyPrefab.GetComponent<Lock>();
-        scripto.enabled = true;
+        lockScript = lockKeyPrefab.GetComponent<Lock>();
+        lockScript.enabled = true;
     }
 
     // Update is called once per frame
@@ -26,7 +26,7 @@ public class LockKey : MonoBehaviour
         // at once.
         if (isdying)
         {
-            if (audioo == null || !audioo.isPlaying)
+            if (audioSource == null || !audioSource.isPlaying)
             {
                 Destroy(this.gameObject);
             }
@@ -38,17 +38,17 @@ public class LockKey : MonoBehaviour
         if(isdying == false)
         {
             this.gameObject.GetComponent<SpriteRenderer>().enabled = false;
-            audioo = GetComponent<AudioSource>();
-            if(audioo != null)
+            audioSource = GetComponent<AudioSource>();
+            if(audioSource != null)
             {
-                audioo.Play();
+                audioSource.Play();
             }
             UnlockTheLock();
         }
     }
     public void UnlockTheLock()
     {
-        scripto.OnkeyUnlock();
+        lockScript.OnkeyUnlock();
         isdying = true;
     }
 }
