@@ -33,13 +33,13 @@ public class DIal : MonoBehaviour
 	[SerializeField]
     [Tooltip("The final cutscene.")]
     string ScenetogoTo;
-    AudioSource clip;
+    AudioSource audioSource;
     Vector3 PreviousPos = Vector3.zero;
     Vector3 PosDelta = Vector3.zero;
     void Start()
     {
         lightSprite = lightObject.GetComponent<Image>();
-        clip = GetComponent<AudioSource>();
+        audioSource = GetComponent<AudioSource>();
     }
     /// <summary>
     /// Angle from the second point to the first, in degrees clockwise from up, returned negative,
@@ -75,7 +75,7 @@ public class DIal : MonoBehaviour
             number3 = 0;
             CurrentInt = 0;
             THETEXT.text = "";
-            clip.Play();
+            audioSource.Play();
             }
             else
             {
