@@ -80,9 +80,7 @@ public class WindowChanger : MonoBehaviour
         else
         {
             // Keeps the camera's z so the view keeps the same depth.
-            Vector3 Asdf = new Vector3(CamPos.x, CamPos.y, Camera.transform.position.z);
-            
-            Camera.transform.position = Asdf;
+            Camera.transform.position = new Vector3(CamPos.x, CamPos.y, Camera.transform.position.z);
         }
     }
     void OnMouseEnter()

@@ -42,7 +42,6 @@ public class WobbleWobble : MonoBehaviour
         }
         if(Rotation == true)
         {
-            Vector2 offset2 = new Vector2(0, Mathf.Sin(currentAngle)) * circleRad;  
             // Rotation adds the sine in degrees each frame, so it swings about the y axis.
             transform.Rotate(new Vector3(0, Mathf.Sin(currentAngle), 0));
         }

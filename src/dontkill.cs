@@ -7,6 +7,6 @@ public class dontkill : MonoBehaviour
 {
     private void Awake()
     {
-        DontDestroyOnLoad(gameObject.transform.gameObject);
+        DontDestroyOnLoad(gameObject);
     }
 }
